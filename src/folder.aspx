@@ -199,7 +199,8 @@
                 // Need to add a telerik pace here to run onload of this OpenDocument call, to negate the time it takes to load the edit page when clicking a document to open
                 Pace.restart();
 
-                $('#OpenDocumentButton').click();
+                $('#hiddenDocumentProperties').val(args[0]);
+                $('#OpenDocumentButton')[0].click();
                 return false;
             }
 
@@ -575,7 +576,7 @@
 
                                                                 <telerik:GridTemplateColumn DataField="Description" UniqueName="Description" SortExpression="Description" HeaderText="Description" DataType="System.String" AutoPostBackOnFilter="true" CurrentFilterFunction="Contains">
                                                                     <ItemTemplate>
-                                                                <asp:LinkButton ID="LinkButton1" runat="server" hiddenValues='<%# Convert.ToString(String.Format("{0}¿{1}", Eval("LinkID"), ""), Globalization.CultureInfo.CurrentCulture) %>' OnClientClick="initiateOpenDocument(this.id); return false;" CssClass="GridHyperlink"><%# Convert.ToString(HttpUtility.HtmlEncode(Eval("Description")), Globalization.CultureInfo.CurrentCulture) %></asp:LinkButton>                                        
+                                                                <asp:LinkButton ID="LinkButton1" runat="server" hiddenValues='<%# Convert.ToString(String.Format("{0}¿{1}", Eval("LinkID"), ""), Globalization.CultureInfo.CurrentCulture) %>' OnClientClick='<%# "MM_openBrWindow(" & HttpUtility.JavaScriptStringEncode(Convert.ToString(Eval("URL"), Globalization.CultureInfo.CurrentCulture), True) & "); return false;" %>' CssClass="GridHyperlink"><%# Convert.ToString(HttpUtility.HtmlEncode(Eval("Description")), Globalization.CultureInfo.CurrentCulture) %></asp:LinkButton>                                        
                                                                 </ItemTemplate>
                                                                 </telerik:GridTemplateColumn>
 
