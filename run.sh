@@ -7,7 +7,7 @@ PORT=${PORT:-8080}
 RUN=${RUN_DIR:-/tmp/backend-site-$PORT}
 
 build() {
-  local packages="mono-devel libmono-sqlite4.0-cil mono-fastcgi-server4 nginx-light python3-pytest python3-requests"
+  local packages="curl mono-devel libmono-sqlite4.0-cil mono-fastcgi-server4 nginx-light python3-pytest python3-requests python3-selenium chromium chromium-driver"
   if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $packages
   fi
@@ -39,6 +39,7 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $ROOT/src;
+    charset utf-8;
     location ~* ^/(App_Data|App_Code|bin)/ { return 404; }
     location / {
       include /etc/nginx/fastcgi_params;
@@ -61,8 +62,9 @@ EOF
 }
 
 stop() {
-  [ -f "$RUN/nginx.pid" ] && nginx -e "$RUN/nginx.err" -c "$RUN/nginx.conf" -s stop || true
-  [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
+  [ -f "$RUN/nginx.pid" ] && nginx -e "$RUN/nginx.err" -c "$RUN/nginx.conf" -s stop
+  local pid
+  pid=$(cat "$RUN/fastcgi.pid" 2>/dev/null) && kill "$pid" && while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
   rm -f "$RUN/fastcgi.pid"
 }
 

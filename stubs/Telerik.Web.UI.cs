@@ -125,7 +125,7 @@ namespace Telerik.Web.UI
                     ResolveClientUrl(root.ImageUrl), root.Value);
                 writer.Write("<ul style=\"display: none;\">");
                 foreach (var item in root.Items)
-                    writer.Write("<li><a href=\"#\" onclick=\"if ({0}) {1}; return false;\">{2}</a></li>",
+                    writer.Write("<li><a href=\"#\" onclick=\"this.parentNode.parentNode.style.display = 'none'; if ({0}) {1}; return false;\">{2}</a></li>",
                         System.Web.HttpUtility.HtmlAttributeEncode(ClientEvents.Call("document.getElementById('" + ClientID + "')", OnClientItemClicking, item.Text, item.Value)),
                         Page.ClientScript.GetPostBackEventReference(this, all.IndexOf(item).ToString()), System.Web.HttpUtility.HtmlEncode(item.Text));
                 writer.Write("</ul>");
